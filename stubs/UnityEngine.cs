@@ -35,7 +35,7 @@ namespace UnityEngine
         public static void Destroy(Object obj, float t = 0) => Engine.doomed.Add((obj, Engine.now + t));
 
         public static T FindObjectOfType<T>() where T : Object =>
-            Engine.scene.Where(g => g.activeSelf).SelectMany(g => g.components).OfType<T>().FirstOrDefault();
+            Engine.Components().OfType<T>().FirstOrDefault();
     }
 
     public class GameObject : Object
@@ -132,8 +132,9 @@ namespace UnityEngine
         internal static float now, frame;
         public static bool quit;
 
-        static List<MonoBehaviour> Live() =>
-            scene.Where(g => g.activeSelf).SelectMany(g => g.components).OfType<MonoBehaviour>().ToList();
+        internal static IEnumerable<Component> Components() => scene.Where(g => g.activeSelf).SelectMany(g => g.components);
+
+        static List<MonoBehaviour> Live() => Components().OfType<MonoBehaviour>().ToList();
 
         static void Send(MonoBehaviour b, string message) =>
             b.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(b, null);
