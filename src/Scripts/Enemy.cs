@@ -5,7 +5,7 @@ public class Enemy : MonoBehaviour
     public float enemyHp; //Запасы жоски врагов
     GameManager gm;
     public int enemyMaxHp; //Максимальный запас хп у врагов
-    Animator animation;
+    Animator animator;
     Hero hero;
     public int goldDrop; //Сколько золота выпадает с врага
     // Start is called before the first frame update
@@ -15,7 +15,7 @@ public class Enemy : MonoBehaviour
         gm = FindObjectOfType<GameManager>(); //Cвязь с Game Manager
         gm.enemySlider.maxValue = enemyMaxHp; //Присвоение для стартового значение на слайдере от максимального запаса жизни
         gm.enemySlider.value = enemyHp;
-        animation = GetComponent<Animator>();
+        animator = GetComponent<Animator>();
         hero = FindObjectOfType<Hero>();
     }
 
@@ -37,7 +37,7 @@ public class Enemy : MonoBehaviour
         {
             return;
         }
-        animation.SetTrigger("SetDamage"); //Анимация урона
+        animator.SetTrigger("SetDamage"); //Анимация урона
         enemyHp -= damage; //Вычитание урона из хп врага
         gm.enemySlider.value = enemyHp; //Слайдер хп врага
         if(enemyHp <= 0) //Убийство врага и спавн новых
